@@ -90,6 +90,16 @@ namespace Tests
 			typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
 		}
 
+		// Drags the files over the control and drops them there, then waits for the copy to end.
+		public void Drop(Control target, params string[] files)
+		{
+			DragEventArgs e = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+			App.Raise(target, "OnDragEnter", e);
+			Assert.Equal(DragDropEffects.All, e.Effect);
+			App.Raise(target, "OnDragDrop", e);
+			this.Pump(() => !this.Form.BackgroundWorker1.IsBusy);
+		}
+
 		public static Color Colour(Image image)
 		{
 			return ((Bitmap)image).GetPixel(1, 1);

@@ -1360,13 +1360,13 @@ namespace プレコピPSP
 			this.reload_drive();
 			if (Operators.CompareString(this.themePreviewPath, "first", false) == 0)
 			{
-				this.change_previewPath(Directory.GetCurrentDirectory() + "\\preview_data");
+				this.change_previewPath(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "preview_data");
 			}
 			if (Operators.CompareString(this.currentPath, "first", false) == 0)
 			{
 				this.change_CurrentPath(Directory.GetCurrentDirectory());
 			}
-			if (File.Exists(Directory.GetCurrentDirectory() + "\\GIM2PNG.EXE"))
+			if (File.Exists(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "GIM2PNG.EXE"))
 			{
 				this.IsGim2Png = true;
 				this.Button6.Enabled = true;
@@ -1408,9 +1408,9 @@ namespace プレコピPSP
 				this.ListView2.BeginUpdate();
 				this.ListView2.Items.Clear();
 				string tmp_psp_path = this.get_psp_dir();
-				if (Operators.CompareString(tmp_psp_path, null, false) != 0 && Directory.Exists(tmp_psp_path + "\\PSP\\THEME"))
+				if (Operators.CompareString(tmp_psp_path, null, false) != 0 && Directory.Exists(tmp_psp_path + Path.DirectorySeparatorChar + "PSP" + Path.DirectorySeparatorChar + "THEME"))
 				{
-					string[] files = Directory.GetFiles(tmp_psp_path + "\\PSP\\THEME");
+					string[] files = Directory.GetFiles(tmp_psp_path + Path.DirectorySeparatorChar + "PSP" + Path.DirectorySeparatorChar + "THEME");
 					foreach (string file in files)
 					{
 						if (Operators.CompareString(Path.GetExtension(file), ".ptf", false) == 0 | Operators.CompareString(Path.GetExtension(file), ".PTF", false) == 0)
@@ -1574,7 +1574,7 @@ namespace プレコピPSP
 			{
 				sourceList.Add(o);
 			}
-			destPath = this.get_psp_dir() + "\\MUSIC";
+			destPath = this.get_psp_dir() + Path.DirectorySeparatorChar + "MUSIC";
 			this.drag_copy(destPath, sourceList);
 			this.add_playlist_psp();
 		}
@@ -1595,7 +1595,7 @@ namespace プレコピPSP
 		{
 			ArrayList sourceList = new ArrayList();
 			sourceList.AddRange((ICollection)e.Data.GetData("FileDrop", false));
-			string destPath = this.get_psp_dir() + "\\PSP\\THEME";
+			string destPath = this.get_psp_dir() + Path.DirectorySeparatorChar + "PSP" + Path.DirectorySeparatorChar + "THEME";
 			this.drag_copy(destPath, sourceList);
 		}
 
@@ -1615,7 +1615,7 @@ namespace プレコピPSP
 		{
 			ArrayList sourceList = new ArrayList();
 			sourceList.AddRange((ICollection)e.Data.GetData("FileDrop", false));
-			string destPath = this.get_psp_dir() + "\\PICTURE";
+			string destPath = this.get_psp_dir() + Path.DirectorySeparatorChar + "PICTURE";
 			this.drag_copy(destPath, sourceList);
 		}
 
@@ -1635,7 +1635,7 @@ namespace プレコピPSP
 		{
 			ArrayList sourceList = new ArrayList();
 			sourceList.AddRange((ICollection)e.Data.GetData("FileDrop", false));
-			string destPath = this.get_psp_dir() + "\\VIDEO";
+			string destPath = this.get_psp_dir() + Path.DirectorySeparatorChar + "VIDEO";
 			this.drag_copy(destPath, sourceList);
 		}
 
@@ -1710,7 +1710,7 @@ namespace プレコピPSP
 		{
 			if (this.panelSwitch == 1)
 			{
-				this.open_exp(this.get_psp_dir() + "\\MUSIC");
+				this.open_exp(this.get_psp_dir() + Path.DirectorySeparatorChar + "MUSIC");
 			}
 			else
 			{
@@ -1723,7 +1723,7 @@ namespace プレコピPSP
 		{
 			if (this.panelSwitch == 2)
 			{
-				this.open_exp(this.get_psp_dir() + "\\PSP\\THEME");
+				this.open_exp(this.get_psp_dir() + Path.DirectorySeparatorChar + "PSP" + Path.DirectorySeparatorChar + "THEME");
 			}
 			else
 			{
@@ -1734,12 +1734,12 @@ namespace プレコピPSP
 
 		private void Button8_Click(object sender, EventArgs e)
 		{
-			this.open_exp(this.get_psp_dir() + "\\PICTURE");
+			this.open_exp(this.get_psp_dir() + Path.DirectorySeparatorChar + "PICTURE");
 		}
 
 		private void Button9_Click(object sender, EventArgs e)
 		{
-			this.open_exp(this.get_psp_dir() + "\\VIDEO");
+			this.open_exp(this.get_psp_dir() + Path.DirectorySeparatorChar + "VIDEO");
 		}
 
 		private void add_listView(string themePath)
@@ -1831,13 +1831,13 @@ namespace プレコピPSP
 			{
 				if (int_items[0].ImageIndex == 0)
 				{
-					if (this.currentPath.EndsWith("\\"))
+					if (this.currentPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
 					{
 						this.change_CurrentPath(this.currentPath + int_items[0].Text);
 					}
 					else
 					{
-						this.change_CurrentPath(this.currentPath + "\\" + int_items[0].Text);
+						this.change_CurrentPath(this.currentPath + Path.DirectorySeparatorChar + int_items[0].Text);
 					}
 					this.picture_show("");
 				}
@@ -1892,7 +1892,7 @@ namespace プレコピPSP
 			{
 				if (int_items[0].ImageIndex == 1)
 				{
-					pngPath = this.themePreviewPath + "\\" + int_items[0].Text + ".png";
+					pngPath = this.themePreviewPath + Path.DirectorySeparatorChar + int_items[0].Text + ".png";
 				}
 				this.selectedItemIndex1 = int_items[0].Index;
 			}
@@ -1926,10 +1926,10 @@ namespace プレコピPSP
 					this.PictureBox1.Image.Dispose();
 					if (this.forcusBox.Equals(this.ListView2))
 					{
-						filePath = this.get_psp_dir() + "\\PSP\\THEME\\" + themeName + ".ptf";
+						filePath = this.get_psp_dir() + Path.DirectorySeparatorChar + "PSP" + Path.DirectorySeparatorChar + "THEME" + Path.DirectorySeparatorChar + themeName + ".ptf";
 						FileSystem.DeleteFile(filePath);
 						this.add_theme();
-						pngPath = this.themePreviewPath + "\\" + themeName + ".png";
+						pngPath = this.themePreviewPath + Path.DirectorySeparatorChar + themeName + ".png";
 						if (FileSystem.FileExists(pngPath))
 						{
 							FileSystem.DeleteFile(pngPath);
@@ -1973,7 +1973,7 @@ namespace プレコピPSP
 			{
 				if (int_items[0].ImageIndex == 1)
 				{
-					pngPath = this.themePreviewPath + "\\" + int_items[0].Text + ".png";
+					pngPath = this.themePreviewPath + Path.DirectorySeparatorChar + int_items[0].Text + ".png";
 				}
 				this.selectedItemIndex2 = int_items[0].Index;
 			}
@@ -1994,13 +1994,13 @@ namespace プレコピPSP
 					string preview_folder = this.FolderBrowserDialog1.SelectedPath;
 					if (Operators.CompareString(preview_folder, "", false) != 0)
 					{
-						if (preview_folder.EndsWith("\\"))
+						if (preview_folder.EndsWith(Path.DirectorySeparatorChar.ToString()))
 						{
 							this.themePreviewPath = preview_folder + "preview_data";
 						}
 						else
 						{
-							this.themePreviewPath = preview_folder + "\\preview_data";
+							this.themePreviewPath = preview_folder + Path.DirectorySeparatorChar + "preview_data";
 						}
 						Directory.CreateDirectory(this.themePreviewPath);
 					}
@@ -2013,14 +2013,14 @@ namespace プレコピPSP
 					string gimPath;
 					if (this.forcusBox.Equals(this.ListView1))
 					{
-						gimPath = this.currentPath + "\\" + themeName + ".ptf";
+						gimPath = this.currentPath + Path.DirectorySeparatorChar + themeName + ".ptf";
 					}
 					else
 					{
-						gimPath = this.get_psp_dir() + "\\PSP\\THEME\\" + themeName + ".ptf";
+						gimPath = this.get_psp_dir() + Path.DirectorySeparatorChar + "PSP" + Path.DirectorySeparatorChar + "THEME" + Path.DirectorySeparatorChar + themeName + ".ptf";
 					}
-					string saveFilePath = this.themePreviewPath + "\\" + themeName + ".gim";
-					pngPath = this.themePreviewPath + "\\" + themeName + ".png";
+					string saveFilePath = this.themePreviewPath + Path.DirectorySeparatorChar + themeName + ".gim";
+					pngPath = this.themePreviewPath + Path.DirectorySeparatorChar + themeName + ".png";
 					if (!FileSystem.FileExists(pngPath))
 					{
 						this.decompressFile(gimPath, saveFilePath);
@@ -2042,13 +2042,13 @@ namespace プレコピPSP
 			if (Success)
 			{
 				string tmpStr = "\"";
-				Interaction.Shell(".\\GIM2PNG " + tmpStr + outFile + tmpStr, AppWinStyle.Hide, false, -1);
+				Interaction.Shell("." + Path.DirectorySeparatorChar + "GIM2PNG.EXE " + tmpStr + outFile + tmpStr, AppWinStyle.Hide, false, -1);
 				MessageBox.Show("終了しました。", "プレコピPSP", MessageBoxButtons.OK);
 			}
 			else
 			{
 				this.PictureBox1.Image = Resources.dont;
-				this.PictureBox1.Image.Save(this.themePreviewPath + "\\" + Path.GetFileNameWithoutExtension(outFile) + ".png", ImageFormat.Png);
+				this.PictureBox1.Image.Save(this.themePreviewPath + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(outFile) + ".png", ImageFormat.Png);
 			}
 			FileSystem.DeleteFile(outFile);
 		}
@@ -2165,28 +2165,28 @@ namespace プレコピPSP
 				string[] pathArr = new string[]
 				{
 					this.currentPath,
-					this.get_psp_dir() + "PSP\\THEME"
+					this.get_psp_dir() + Path.DirectorySeparatorChar + "PSP" + Path.DirectorySeparatorChar + "THEME"
 				};
 				string[] array = pathArr;
 				foreach (string dir in array)
 				{
 					string path = dir;
-					if (!path.EndsWith("\\"))
+					if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
 					{
-						path += "\\";
+						path += Path.DirectorySeparatorChar;
 					}
 					if (FileSystem.FileExists(path + themeName + ".ptf") && !FileSystem.FileExists(path + this.newName + ".ptf"))
 					{
 						FileSystem.RenameFile(path + themeName + ".ptf", this.newName + ".ptf");
 					}
 				}
-				if (FileSystem.FileExists(this.themePreviewPath + "\\" + themeName + ".png") && !FileSystem.FileExists(this.themePreviewPath + "\\" + this.newName + ".png"))
+				if (FileSystem.FileExists(this.themePreviewPath + Path.DirectorySeparatorChar + themeName + ".png") && !FileSystem.FileExists(this.themePreviewPath + Path.DirectorySeparatorChar + this.newName + ".png"))
 				{
-					FileSystem.RenameFile(this.themePreviewPath + "\\" + themeName + ".png", this.newName + ".png");
+					FileSystem.RenameFile(this.themePreviewPath + Path.DirectorySeparatorChar + themeName + ".png", this.newName + ".png");
 				}
 				this.add_listView(this.currentPath);
 				this.add_theme();
-				this.picture_show(this.themePreviewPath + "\\" + this.newName + ".png");
+				this.picture_show(this.themePreviewPath + Path.DirectorySeparatorChar + this.newName + ".png");
 			}
 		}
 
@@ -2258,7 +2258,7 @@ namespace プレコピPSP
 
 		private void Label1_Click(object sender, EventArgs e)
 		{
-			this.open_exp(this.get_psp_dir() + "\\PSP\\THEME");
+			this.open_exp(this.get_psp_dir() + Path.DirectorySeparatorChar + "PSP" + Path.DirectorySeparatorChar + "THEME");
 		}
 
 		public bool check_playlist(string playListName)
@@ -2286,7 +2286,7 @@ namespace プレコピPSP
 				for (int j = i; j <= count; j++)
 				{
 					IITFileOrCDTrack track = (IITFileOrCDTrack)current_tracks[j];
-					int num = track.Location.LastIndexOf("\\");
+					int num = track.Location.LastIndexOf(Path.DirectorySeparatorChar);
 					tmpStr = tmpStr + track.Location.Substring(num + 1) + "\r\n";
 				}
 				FileStream file_stream = new FileStream(m3u_path, FileMode.Create);
@@ -2354,9 +2354,9 @@ namespace プレコピPSP
 				if (int_items.Count >= 1 && int_items[0].ImageIndex != 0)
 				{
 					this.Button_copy.Enabled = false;
-					string destPath = this.get_psp_dir() + "PSP\\THEME";
+					string destPath = this.get_psp_dir() + Path.DirectorySeparatorChar + "PSP" + Path.DirectorySeparatorChar + "THEME";
 					ArrayList sourceList = new ArrayList();
-					sourceList.Add(this.currentPath + "\\" + this.get_selecteditem() + ".ptf");
+					sourceList.Add(this.currentPath + Path.DirectorySeparatorChar + this.get_selecteditem() + ".ptf");
 					this.drag_copy(destPath, sourceList);
 					this.add_theme();
 					this.ListView2.Refresh();
@@ -2408,7 +2408,7 @@ namespace プレコピPSP
 			}
 			else
 			{
-				this.pspSavePath = this.get_psp_dir() + "\\MUSIC";
+				this.pspSavePath = this.get_psp_dir() + Path.DirectorySeparatorChar + "MUSIC";
 				ListView.SelectedListViewItemCollection int_items = this.ListView4.SelectedItems;
 				if (int_items.Count < 1)
 				{
@@ -2559,10 +2559,10 @@ namespace プレコピPSP
 				this.ListView3.BeginUpdate();
 				this.ListView3.Items.Clear();
 				string tmp_psp_path = this.get_psp_dir();
-				if (Operators.CompareString(tmp_psp_path, null, false) != 0 && Directory.Exists(this.get_psp_dir() + "\\MUSIC"))
+				if (Operators.CompareString(tmp_psp_path, null, false) != 0 && Directory.Exists(this.get_psp_dir() + Path.DirectorySeparatorChar + "MUSIC"))
 				{
-					string[] musicFiles = Directory.GetFiles(this.get_psp_dir() + "\\MUSIC");
-					string[] folders = Directory.GetDirectories(this.get_psp_dir() + "\\MUSIC");
+					string[] musicFiles = Directory.GetFiles(this.get_psp_dir() + Path.DirectorySeparatorChar + "MUSIC");
+					string[] folders = Directory.GetDirectories(this.get_psp_dir() + Path.DirectorySeparatorChar + "MUSIC");
 					foreach (string item in folders)
 					{
 						this.ListView3.Items.Add(Path.GetFileName(item), 0);
@@ -2593,7 +2593,7 @@ namespace プレコピPSP
 					this.totalCount = 0;
 					if (int_items.Count > 0 && int_items[0].ImageIndex == 0)
 					{
-						string[] files = Directory.GetFiles(this.get_psp_dir() + "\\MUSIC\\" + int_items[0].Text);
+						string[] files = Directory.GetFiles(this.get_psp_dir() + Path.DirectorySeparatorChar + "MUSIC" + Path.DirectorySeparatorChar + int_items[0].Text);
 						this.ListBox_tracks.Items.Clear();
 						foreach (string item in files)
 						{
@@ -2618,7 +2618,7 @@ namespace プレコピPSP
 				string filePath = "";
 				if (Operators.CompareString(int_items[0].Text, "", false) != 0)
 				{
-					filePath = this.get_psp_dir() + "\\MUSIC\\" + int_items[0].Text;
+					filePath = this.get_psp_dir() + Path.DirectorySeparatorChar + "MUSIC" + Path.DirectorySeparatorChar + int_items[0].Text;
 					if (int_items[0].ImageIndex == 0)
 					{
 						MyProject.Computer.FileSystem.DeleteDirectory(filePath, DeleteDirectoryOption.DeleteAllContents);
