@@ -31,6 +31,8 @@ namespace Tests
 
 		private Form seen;
 
+		private readonly List<Exception> errors = new List<Exception>();
+
 		public App(bool psp = true)
 		{
 			Directory.CreateDirectory(this.Playlists);
@@ -44,6 +46,7 @@ namespace Tests
 			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			MySettingsProperty.Settings.PcThemeFolder = "first";
 			MySettingsProperty.Settings.PreviewFolderPath = "first";
+			Application.ThreadException += this.Failed;
 			this.timer.Interval = 100;
 			this.timer.Tick += this.Answer;
 			this.timer.Start();
@@ -140,6 +143,11 @@ namespace Tests
 			}
 		}
 
+		private void Failed(object sender, ThreadExceptionEventArgs e)
+		{
+			this.errors.Add(e.Exception);
+		}
+
 		public void Dispose()
 		{
 			if (this.Form != null && !this.Form.IsDisposed)
@@ -151,6 +159,8 @@ namespace Tests
 			Application.DoEvents();
 			Directory.SetCurrentDirectory(Path.GetTempPath());
 			Directory.Delete(this.Dir, true);
+			Application.ThreadException -= this.Failed;
+			Assert.Empty(this.errors);
 		}
 	}
 }

@@ -2154,6 +2154,7 @@ namespace プレコピPSP
 			if (Operators.CompareString(themeName, "", false) != 0)
 			{
 				this.PictureBox1.Image.Dispose();
+				this.PictureBox1.Image = Resources.bgtx2;
 				Form2 newFileName = new Form2();
 				newFileName.newName = themeName;
 				if (newFileName.ShowDialog() == DialogResult.OK)
@@ -2536,6 +2537,9 @@ namespace プレコピPSP
 			}
 			this.Button_copy.Enabled = true;
 			this.ProgressBar1.Value = 0;
+			this.add_playlist_psp();
+			this.add_theme();
+			this.add_listView(this.currentPath);
 		}
 
 		private void BackgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
