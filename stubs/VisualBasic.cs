@@ -53,7 +53,8 @@ namespace Microsoft.VisualBasic
 				end = line.Length;
 			}
 			ProcessStartInfo info = new ProcessStartInfo(line.Substring(0, end).Trim('"'), line.Substring(end).Trim());
-			info.UseShellExecute = false;
+			// Mono's own CreateProcess, which runs a .NET program with Mono, is reached through shell execute.
+			info.UseShellExecute = true;
 			info.CreateNoWindow = Style == AppWinStyle.Hide;
 			Process process = Process.Start(info);
 			if (Wait && process.WaitForExit(Timeout))

@@ -35,6 +35,7 @@ namespace Tests
 				Form1 form = app.Start();
 				form.Button2.PerformClick();
 				Assert.True(form.GroupBox2.Visible);
+				Assert.False(form.Button6.Enabled);
 				Assert.Equal(new string[] { "Green", "Red" }, App.Texts(form.ListView2).OrderBy(name => name));
 				Assert.Equal("2個", form.Label9.Text);
 				app.Answers.Enqueue(PickFolder(form, Path.Combine(app.Dir, "pc")));
