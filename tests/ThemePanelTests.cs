@@ -111,6 +111,7 @@ namespace Tests
 				App.Select(form.ListView1, "Blue");
 				form.Button5.PerformClick();
 				Assert.True(File.Exists("Blue.ptf"));
+				Assert.Equal(App.Colour(Resources.bgtx2), App.Colour(form.PictureBox1.Image));
 				App.Select(form.ListView2, "Red");
 				form.Button5.PerformClick();
 				Assert.False(File.Exists(app.Stick("PSP", "THEME", "Red.ptf")) || File.Exists(Path.Combine("preview_data", "Red.png")));

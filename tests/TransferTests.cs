@@ -38,6 +38,7 @@ namespace Tests
 				form.Button_copy.PerformClick();
 				Assert.Equal(new string[] { "終了しました。", "既に同名のフォルダがあります。新しいリストに置き換えますか？" }, app.Messages);
 				Assert.False(File.Exists(Path.Combine(folder, "one.mp3")));
+				Assert.True(form.Button_copy.Enabled);
 			}
 		}
 

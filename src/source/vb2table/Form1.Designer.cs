@@ -1923,9 +1923,9 @@ namespace プレコピPSP
 				if (Operators.CompareString(themeName, "", false) != 0)
 				{
 					string filePath = "";
-					this.PictureBox1.Image.Dispose();
 					if (this.forcusBox.Equals(this.ListView2))
 					{
+						this.PictureBox1.Image.Dispose();
 						filePath = this.get_psp_dir() + Path.DirectorySeparatorChar + "PSP" + Path.DirectorySeparatorChar + "THEME" + Path.DirectorySeparatorChar + themeName + ".ptf";
 						FileSystem.DeleteFile(filePath);
 						this.add_theme();
@@ -2364,6 +2364,7 @@ namespace プレコピPSP
 				}
 				break;
 			}
+			this.Button_copy.Enabled = !this.BackgroundWorker1.IsBusy;
 		}
 
 		public void drag_copy(string filePath, ArrayList s)
