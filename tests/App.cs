@@ -103,6 +103,17 @@ namespace Tests
 			this.Pump(() => !this.Form.BackgroundWorker1.IsBusy);
 		}
 
+		// Picks the folder in the open folder dialog of the form.
+		public static Func<Form, bool> PickFolder(Form1 form, string folder)
+		{
+			return dialog =>
+			{
+				form.FolderBrowserDialog1.SelectedPath = folder;
+				dialog.DialogResult = DialogResult.OK;
+				return true;
+			};
+		}
+
 		public static Color Colour(Image image)
 		{
 			return ((Bitmap)image).GetPixel(1, 1);

@@ -80,16 +80,6 @@ namespace Tests
 			return app;
 		}
 
-		private static Func<Form, bool> Pick(Form1 form, string folder)
-		{
-			return dialog =>
-			{
-				form.FolderBrowserDialog1.SelectedPath = folder;
-				dialog.DialogResult = DialogResult.OK;
-				return true;
-			};
-		}
-
 		[Fact]
 		public void A_preview_is_made_from_the_theme_and_shown_when_it_is_picked()
 		{
@@ -101,7 +91,7 @@ namespace Tests
 				form.Button2.PerformClick();
 				App.Select(form.ListView1, "Blue");
 				Assert.Equal(App.Colour(Resources.bgtx2), App.Colour(form.PictureBox1.Image));
-				app.Answers.Enqueue(Pick(form, app.Dir));
+				app.Answers.Enqueue(App.PickFolder(form, app.Dir));
 				app.Answers.Enqueue(dialog => File.Exists(png));
 				form.Button6.PerformClick();
 				Assert.Equal(new string[] { "終了しました。" }, app.Messages);
@@ -121,7 +111,7 @@ namespace Tests
 				Assert.Equal(Color.Red.ToArgb(), ((Bitmap)form.PictureBox1.Image).GetPixel(0, 0).ToArgb());
 				string other = Directory.CreateDirectory(Path.Combine(app.Dir, "other")).FullName;
 				Resources.psp_ok.Save(Path.Combine(other, "Green.png"), ImageFormat.Png);
-				app.Answers.Enqueue(Pick(form, other));
+				app.Answers.Enqueue(App.PickFolder(form, other));
 				App.Raise(form.GroupBox2.Controls["Label2"], "OnClick", EventArgs.Empty);
 				App.Select(form.ListView1, "Green");
 				Assert.Equal(App.Colour(Resources.psp_ok), App.Colour(form.PictureBox1.Image));

@@ -12,16 +12,6 @@ namespace Tests
 {
 	public class ThemePanelTests
 	{
-		private static Func<Form, bool> PickFolder(Form1 form, string folder)
-		{
-			return dialog =>
-			{
-				form.FolderBrowserDialog1.SelectedPath = folder;
-				dialog.DialogResult = DialogResult.OK;
-				return true;
-			};
-		}
-
 		[Fact]
 		public void The_theme_panel_browses_the_PC_folder_and_lists_the_PSP_themes()
 		{
@@ -38,7 +28,7 @@ namespace Tests
 				Assert.False(form.Button6.Enabled);
 				Assert.Equal(new string[] { "Green", "Red" }, App.Texts(form.ListView2).OrderBy(name => name));
 				Assert.Equal("2個", form.Label9.Text);
-				app.Answers.Enqueue(PickFolder(form, Path.Combine(app.Dir, "pc")));
+				app.Answers.Enqueue(App.PickFolder(form, Path.Combine(app.Dir, "pc")));
 				App.Raise(form.currentPath_label, "OnClick", EventArgs.Empty);
 				Assert.Equal("フォルダ:[ pc ]", form.currentPath_label.Text);
 				Assert.Equal(new string[] { "sub", "Blue" }, App.Texts(form.ListView1));
@@ -160,7 +150,7 @@ namespace Tests
 					app.Answers.Enqueue(dialog =>
 					{
 						firstPaths[index] = main.FolderBrowserDialog1.SelectedPath;
-						return !(dialog is Form1) && PickFolder(main, folder)(dialog);
+						return !(dialog is Form1) && App.PickFolder(main, folder)(dialog);
 					});
 				};
 				pick(0, pc);
