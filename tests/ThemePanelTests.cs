@@ -70,6 +70,14 @@ namespace Tests
 				Form1 form = app.Start();
 				form.Button2.PerformClick();
 				App.Select(form.ListView1, "Blue");
+				app.Answers.Enqueue(dialog =>
+				{
+					((Form2)dialog).Cancel_Button.PerformClick();
+					return true;
+				});
+				form.Button3.PerformClick();
+				Assert.Equal(new string[] { "Blue" }, App.Texts(form.ListView2));
+				App.Select(form.ListView1, "Blue");
 				string shown = null;
 				app.Answers.Enqueue(dialog =>
 				{

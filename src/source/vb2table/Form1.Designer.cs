@@ -2157,6 +2157,7 @@ namespace プレコピPSP
 				this.PictureBox1.Image = Resources.bgtx2;
 				Form2 newFileName = new Form2();
 				newFileName.newName = themeName;
+				this.newName = themeName;
 				if (newFileName.ShowDialog() == DialogResult.OK)
 				{
 					this.newName = newFileName.newName;
