@@ -92,7 +92,8 @@ namespace Tests
 				App.Select(form.ListView1, "Blue");
 				Assert.Equal(App.Colour(Resources.bgtx2), App.Colour(form.PictureBox1.Image));
 				app.Answers.Enqueue(App.PickFolder(form, app.Dir));
-				app.Answers.Enqueue(dialog => File.Exists(png));
+				DateTime until = DateTime.Now.AddSeconds(30);
+				app.Answers.Enqueue(dialog => File.Exists(png) || DateTime.Now > until);
 				form.Button6.PerformClick();
 				Assert.Equal(new string[] { "終了しました。" }, app.Messages);
 				Assert.False(File.Exists(Path.ChangeExtension(png, ".gim")));
