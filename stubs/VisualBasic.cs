@@ -26,8 +26,7 @@ namespace Microsoft.VisualBasic
 
 	public enum CompareMethod
 	{
-		Binary = 0,
-		Text = 1
+		Binary = 0
 	}
 
 	public static class Interaction
@@ -83,11 +82,10 @@ namespace Microsoft.VisualBasic
 			{
 				return new string[] { Expression };
 			}
-			StringComparison comparison = Compare == CompareMethod.Text ? StringComparison.CurrentCultureIgnoreCase : StringComparison.Ordinal;
 			List<string> parts = new List<string>();
 			int start = 0;
 			int found;
-			while ((Limit < 0 || parts.Count < Limit - 1) && (found = Expression.IndexOf(Delimiter, start, comparison)) >= 0)
+			while ((Limit < 0 || parts.Count < Limit - 1) && (found = Expression.IndexOf(Delimiter, start, StringComparison.Ordinal)) >= 0)
 			{
 				parts.Add(Expression.Substring(start, found - start));
 				start = found + Delimiter.Length;
@@ -197,7 +195,6 @@ namespace Microsoft.VisualBasic.FileIO
 {
 	public enum DeleteDirectoryOption
 	{
-		ThrowIfDirectoryNonEmpty = 4,
 		DeleteAllContents = 5
 	}
 
@@ -250,7 +247,7 @@ namespace Microsoft.VisualBasic.FileIO
 
 		public static void DeleteDirectory(string directory, DeleteDirectoryOption onDirectoryNotEmpty)
 		{
-			Directory.Delete(directory, onDirectoryNotEmpty == DeleteDirectoryOption.DeleteAllContents);
+			Directory.Delete(directory, true);
 		}
 
 		public static void CopyDirectory(string sourceDirectoryName, string destinationDirectoryName, bool overwrite)
