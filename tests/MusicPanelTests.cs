@@ -58,14 +58,24 @@ namespace Tests
 				App.Write(Path.Combine(app.Playlists, "songs", "two.mp3"), 786432);
 				File.WriteAllLines(Path.Combine(app.Playlists, "Mix.m3u"), new string[] { "#EXTM3U", "songs/one.mp3", "songs/two.mp3" });
 				File.WriteAllLines(Path.Combine(app.Playlists, "ライブラリ.m3u"), new string[] { "songs/one.mp3" });
+				foreach (string big in new string[] { "big1.mp3", "big2.mp3" })
+				{
+					using (FileStream track = File.Create(Path.Combine(app.Playlists, "songs", big)))
+					{
+						track.SetLength(1200L * 1048576);
+					}
+				}
+				File.WriteAllLines(Path.Combine(app.Playlists, "Big.m3u"), new string[] { "songs/big1.mp3", "songs/big2.mp3" });
 				Form1 form = app.Start();
-				Assert.Equal(new string[] { "Mix" }, App.Texts(form.ListView4));
+				Assert.Equal(new string[] { "Big", "Mix" }, App.Texts(form.ListView4));
 				App.Select(form.ListView4, "Mix");
 				Assert.Equal(new object[] { "one", "two" }, form.ListBox_tracks.Items.Cast<object>());
 				Assert.Equal("2トラック　：　1.5MB", form.Label_tracks.Text);
+				App.Select(form.ListView4, "Big");
+				Assert.Equal("2トラック　：　2400.0MB", form.Label_tracks.Text);
 				File.WriteAllLines(Path.Combine(app.Playlists, "New.m3u"), new string[] { "songs/two.mp3" });
 				form.Button7.PerformClick();
-				Assert.Equal(new string[] { "Mix", "New" }, App.Texts(form.ListView4));
+				Assert.Equal(new string[] { "Big", "Mix", "New" }, App.Texts(form.ListView4));
 			}
 		}
 	}

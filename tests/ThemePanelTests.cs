@@ -22,8 +22,21 @@ namespace Tests
 				App.Write(Path.Combine(app.Dir, "pc", "notes.txt"), 10);
 				App.Write(app.Stick("PSP", "THEME", "Red.ptf"), 10);
 				App.Write(app.Stick("PSP", "THEME", "Green.PTF"), 10);
+				string gone = Path.Combine(app.Dir, "gone");
+				MySettingsProperty.Settings.PcThemeFolder = gone;
+				app.Answers.Enqueue(dialog =>
+				{
+					if (app.Messages.Count > 2)
+					{
+						Directory.CreateDirectory(gone);
+					}
+					dialog.DialogResult = DialogResult.OK;
+					return false;
+				});
 				Form1 form = app.Start();
 				form.Button2.PerformClick();
+				app.Answers.Clear();
+				Assert.Equal(2, app.Messages.Count(message => message.StartsWith("開けないファイル／フォルダです。")));
 				Assert.True(form.GroupBox2.Visible);
 				Assert.False(form.Button6.Enabled);
 				Assert.Equal(new string[] { "Green", "Red" }, App.Texts(form.ListView2).OrderBy(name => name));

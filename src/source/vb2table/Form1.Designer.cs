@@ -1776,7 +1776,11 @@ namespace プレコピPSP
 				ProjectData.SetProjectError(ex);
 				Exception e = ex;
 				MessageBox.Show("開けないファイル／フォルダです。" + e.Message, "File Error", MessageBoxButtons.OK);
-				this.change_CurrentPath(this.currentPath_bak);
+				if (Operators.CompareString(this.currentPath_bak, themePath, false) != 0)
+				{
+					this.currentPath = this.currentPath_bak;
+					this.change_CurrentPath(this.currentPath_bak);
+				}
 				ProjectData.ClearProjectError();
 			}
 			this.ListView1.EndUpdate();
@@ -2032,9 +2036,21 @@ namespace プレコピPSP
 
 		private void decompressFile(string inFile, string outFile)
 		{
+			Stream strmfile;
+			try
+			{
+				strmfile = new FileStream(inFile, FileMode.Open);
+			}
+			catch (Exception ex)
+			{
+				ProjectData.SetProjectError(ex);
+				Exception e = ex;
+				MessageBox.Show(e.Message, "読み込みエラー", MessageBoxButtons.OK);
+				ProjectData.ClearProjectError();
+				return;
+			}
 			FileStream fileOpen = new FileStream(outFile, FileMode.Create);
 			Stream input = new ZOutputStream(fileOpen);
-			Stream strmfile = new FileStream(inFile, FileMode.Open);
 			bool Success = this.CheckPtf(ref strmfile, ref input);
 			input.Close();
 			fileOpen.Close();
@@ -2116,7 +2132,7 @@ namespace プレコピPSP
 					{
 						i = checked(i + 1);
 					}
-					readnum = checked(mod_d - i);
+					readnum = checked(mod_d - i + 1);
 					mod_d = checked(mod_d - i + 1);
 				}
 				output.Write(outBytes, 0, readnum);
@@ -2648,7 +2664,7 @@ namespace プレコピPSP
 			{
 				checked
 				{
-					int totalSize = 0;
+					long totalSize = 0L;
 					IITTrackCollection track_coll = this.viewplaylists.get_ItemByName(int_items[0].Text).Tracks;
 					int i = 1;
 					int count = track_coll.Count;
