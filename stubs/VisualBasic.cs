@@ -172,23 +172,6 @@ namespace Microsoft.VisualBasic.CompilerServices
 			return Convert.ToInt32(Value);
 		}
 	}
-
-	// VB's Err object: the exception a Catch block is handling.
-	public static class ProjectData
-	{
-		[ThreadStatic]
-		private static Exception projectError;
-
-		public static void SetProjectError(Exception ex)
-		{
-			projectError = ex;
-		}
-
-		public static void ClearProjectError()
-		{
-			projectError = null;
-		}
-	}
 }
 
 namespace Microsoft.VisualBasic.FileIO

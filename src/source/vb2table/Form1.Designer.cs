@@ -1567,9 +1567,6 @@ namespace プレコピPSP
 			ArrayList sourceList = new ArrayList();
 			Array fileDrop = (Array)e.Data.GetData("FileDrop", false);
 			string destPath = "";
-			using (IDisposable enumerator = fileDrop.GetEnumerator() as IDisposable)
-			{
-			}
 			foreach (object o in fileDrop)
 			{
 				sourceList.Add(o);
@@ -1771,17 +1768,14 @@ namespace プレコピPSP
 					}
 				}
 			}
-			catch (Exception ex)
+			catch (Exception e)
 			{
-				ProjectData.SetProjectError(ex);
-				Exception e = ex;
 				MessageBox.Show("開けないファイル／フォルダです。" + e.Message, "File Error", MessageBoxButtons.OK);
 				if (Operators.CompareString(this.currentPath_bak, themePath, false) != 0)
 				{
 					this.currentPath = this.currentPath_bak;
 					this.change_CurrentPath(this.currentPath_bak);
 				}
-				ProjectData.ClearProjectError();
 			}
 			this.ListView1.EndUpdate();
 		}
@@ -2041,12 +2035,9 @@ namespace プレコピPSP
 			{
 				strmfile = new FileStream(inFile, FileMode.Open);
 			}
-			catch (Exception ex)
+			catch (Exception e)
 			{
-				ProjectData.SetProjectError(ex);
-				Exception e = ex;
 				MessageBox.Show(e.Message, "読み込みエラー", MessageBoxButtons.OK);
-				ProjectData.ClearProjectError();
 				return;
 			}
 			FileStream fileOpen = new FileStream(outFile, FileMode.Create);
@@ -2137,13 +2128,10 @@ namespace プレコピPSP
 				}
 				output.Write(outBytes, 0, readnum);
 			}
-			catch (Exception ex)
+			catch (Exception e)
 			{
-				ProjectData.SetProjectError(ex);
-				Exception e = ex;
 				MessageBox.Show(e.Message, "読み込みエラー", MessageBoxButtons.OK);
 				Success = false;
-				ProjectData.ClearProjectError();
 			}
 			finally
 			{
@@ -2313,12 +2301,9 @@ namespace プレコピPSP
 				{
 					writer.WriteLine(tmpStr);
 				}
-				catch (Exception ex)
+				catch (Exception e)
 				{
-					ProjectData.SetProjectError(ex);
-					Exception e = ex;
 					Interaction.MsgBox(e.Message, MsgBoxStyle.OkOnly, null);
-					ProjectData.ClearProjectError();
 				}
 				finally
 				{
@@ -2472,12 +2457,9 @@ namespace プレコピPSP
 						string m3uPath = Path.Combine(folderFullPath, name + ".m3u");
 						this.write_m3u(m3uPath, allTracks);
 					}
-					catch (IOException ex)
+					catch (IOException e)
 					{
-						ProjectData.SetProjectError(ex);
-						IOException e = ex;
 						Interaction.MsgBox(e.Message, MsgBoxStyle.OkOnly, null);
-						ProjectData.ClearProjectError();
 					}
 				}
 			}
