@@ -1495,8 +1495,7 @@ namespace プレコピPSP
 			{
 				diskDrive
 			}, null, null, null);
-			int count = checked(this.pspCount - 1);
-			for (int x = 0; x <= count; x = checked(x + 1))
+			for (int x = 0; x < this.pspCount; x++)
 			{
 				foreach (object objPartition in ((IEnumerable)colPartitions))
 				{
@@ -1523,13 +1522,9 @@ namespace プレコピPSP
 			this.PictureBox2.Image = null;
 			if (this.pspCount > 0)
 			{
-				using (List<string>.Enumerator enumerator = this.pspDriveLetter.GetEnumerator())
+				foreach (string drvLtr in this.pspDriveLetter)
 				{
-					while (enumerator.MoveNext())
-					{
-						string drvLtr = enumerator.Current;
-						this.psp_path_button.Items.Add(drvLtr);
-					}
+					this.psp_path_button.Items.Add(drvLtr);
 				}
 				this.PictureBox2.Image = Resources.psp_ok;
 				this.Button_copy.Enabled = true;
@@ -2103,10 +2098,7 @@ namespace プレコピPSP
 				int mod_d = checked((int)(unchecked((long)((ulong)compress) % 2000L)));
 				if (reanum_c > 0)
 				{
-					int c = 1;
-					int cnt;
-					int count = reanum_c;
-					for (cnt = c; cnt <= count; cnt = checked(cnt + 1))
+					for (int cnt = 1; cnt <= reanum_c; cnt++)
 					{
 						readnum = input.Read(outBytes, 0, 2000);
 						if (readnum > 0)
@@ -2143,13 +2135,7 @@ namespace プレコピPSP
 
 		private string ret_hex_string(int h1, int h2, int h3, int h4)
 		{
-			string format = "{0:x2}{1:x2}{2:x2}{3:x2}";
-			object[] array = new object[4];
-			array[0] = h1;
-			array[1] = h2;
-			array[2] = h3;
-			array[3] = h4;
-			return string.Format(format, array);
+			return string.Format("{0:x2}{1:x2}{2:x2}{3:x2}", h1, h2, h3, h4);
 		}
 
 		private void button3_Click(object sender, EventArgs e)
@@ -2173,8 +2159,7 @@ namespace プレコピPSP
 					this.currentPath,
 					this.get_psp_dir() + Path.DirectorySeparatorChar + "PSP" + Path.DirectorySeparatorChar + "THEME"
 				};
-				string[] array = pathArr;
-				foreach (string dir in array)
+				foreach (string dir in pathArr)
 				{
 					string path = dir;
 					if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
@@ -2201,36 +2186,33 @@ namespace プレコピPSP
 			char[] chrArr = Path.GetInvalidFileNameChars();
 			string strRep = "\"'<>|\\?";
 			string tmpStr = strOrg;
-			char[] array = chrArr;
-			for (int i = 0; i < array.Length; i = checked(i + 1))
+			foreach (char chrTmp in chrArr)
 			{
-				char chrTmp = array[i];
-				char c = chrTmp;
-				if (c == strRep[0])
+				if (chrTmp == strRep[0])
 				{
 					tmpStr = Strings.Replace(tmpStr, Conversions.ToString(chrTmp), "_", 1, -1, CompareMethod.Binary);
 				}
-				else if (c == strRep[1])
+				else if (chrTmp == strRep[1])
 				{
 					tmpStr = Strings.Replace(tmpStr, Conversions.ToString(chrTmp), "’", 1, -1, CompareMethod.Binary);
 				}
-				else if (c == strRep[2])
+				else if (chrTmp == strRep[2])
 				{
 					tmpStr = Strings.Replace(tmpStr, Conversions.ToString(chrTmp), "＜", 1, -1, CompareMethod.Binary);
 				}
-				else if (c == strRep[3])
+				else if (chrTmp == strRep[3])
 				{
 					tmpStr = Strings.Replace(tmpStr, Conversions.ToString(chrTmp), "＞", 1, -1, CompareMethod.Binary);
 				}
-				else if (c == strRep[4])
+				else if (chrTmp == strRep[4])
 				{
 					tmpStr = Strings.Replace(tmpStr, Conversions.ToString(chrTmp), "｜", 1, -1, CompareMethod.Binary);
 				}
-				else if (c == strRep[5])
+				else if (chrTmp == strRep[5])
 				{
 					tmpStr = Strings.Replace(tmpStr, Conversions.ToString(chrTmp), "￥", 1, -1, CompareMethod.Binary);
 				}
-				else if (c == strRep[6])
+				else if (chrTmp == strRep[6])
 				{
 					tmpStr = Strings.Replace(tmpStr, Conversions.ToString(chrTmp), "？", 1, -1, CompareMethod.Binary);
 				}
@@ -2269,9 +2251,8 @@ namespace プレコピPSP
 
 		public bool check_playlist(string playListName)
 		{
-			string left = playListName;
 			bool result;
-			if (!(Operators.CompareString(left, "ミュージック", false) == 0 || Operators.CompareString(left, "ムービー", false) == 0 || Operators.CompareString(left, "テレビ番組", false) == 0 || Operators.CompareString(left, "Podcast", false) == 0 || Operators.CompareString(left, "ラジオ", false) == 0 || Operators.CompareString(left, "90 年代ミュージック", false) == 0 || Operators.CompareString(left, "ライブラリ", false) == 0 || Operators.CompareString(left, "最近追加した項目", false) == 0 || Operators.CompareString(left, "最近再生した項目", false) == 0 || Operators.CompareString(left, "ミュージックビデオ", false) == 0 || Operators.CompareString(left, "トップレート", false) == 0))
+			if (!(Operators.CompareString(playListName, "ミュージック", false) == 0 || Operators.CompareString(playListName, "ムービー", false) == 0 || Operators.CompareString(playListName, "テレビ番組", false) == 0 || Operators.CompareString(playListName, "Podcast", false) == 0 || Operators.CompareString(playListName, "ラジオ", false) == 0 || Operators.CompareString(playListName, "90 年代ミュージック", false) == 0 || Operators.CompareString(playListName, "ライブラリ", false) == 0 || Operators.CompareString(playListName, "最近追加した項目", false) == 0 || Operators.CompareString(playListName, "最近再生した項目", false) == 0 || Operators.CompareString(playListName, "ミュージックビデオ", false) == 0 || Operators.CompareString(playListName, "トップレート", false) == 0))
 			{
 				result = true;
 			}
@@ -2285,13 +2266,11 @@ namespace プレコピPSP
 		public void write_m3u(string m3u_path, IITTrackCollection current_tracks)
 		{
 			string tmpStr = "";
-			int i = 1;
-			int count = current_tracks.Count;
 			checked
 			{
-				for (int j = i; j <= count; j++)
+				for (int i = 1; i <= current_tracks.Count; i++)
 				{
-					IITFileOrCDTrack track = (IITFileOrCDTrack)current_tracks[j];
+					IITFileOrCDTrack track = (IITFileOrCDTrack)current_tracks[i];
 					int num = track.Location.LastIndexOf(Path.DirectorySeparatorChar);
 					tmpStr = tmpStr + track.Location.Substring(num + 1) + "\r\n";
 				}
@@ -2317,16 +2296,14 @@ namespace プレコピPSP
 			this.ListView4.BeginUpdate();
 			this.ListView4.Items.Clear();
 			this.count = this.viewplaylists.Count;
-			int i = 1;
-			int count = this.count;
 			checked
 			{
-				for (int j = i; j <= count; j++)
+				for (int i = 1; i <= this.count; i++)
 				{
-					object pl = this.viewplaylists[j].Name;
-					if (this.check_playlist(Conversions.ToString(pl)))
+					string pl = this.viewplaylists[i].Name;
+					if (this.check_playlist(pl))
 					{
-						this.ListView4.Items.Add(pl.ToString(), 0);
+						this.ListView4.Items.Add(pl, 0);
 					}
 				}
 				this.ListView4.EndUpdate();
@@ -2545,15 +2522,7 @@ namespace プレコピPSP
 		private void BackgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
 			this.ProgressBar1.Value = e.ProgressPercentage;
-			this.Label_status.Text = string.Concat(new string[]
-			{
-				e.ProgressPercentage.ToString(),
-				"/",
-				this.totalCount.ToString(),
-				":  ",
-				e.UserState.ToString(),
-				"をコピーしています"
-			});
+			this.Label_status.Text = e.ProgressPercentage.ToString() + "/" + this.totalCount.ToString() + ":  " + e.UserState.ToString() + "をコピーしています";
 		}
 
 		private void add_playlist_psp()
@@ -2648,13 +2617,10 @@ namespace プレコピPSP
 				{
 					long totalSize = 0L;
 					IITTrackCollection track_coll = this.viewplaylists.get_ItemByName(int_items[0].Text).Tracks;
-					int i = 1;
-					int count = track_coll.Count;
-					int j;
-					for (j = i; j <= count; j++)
+					for (int i = 1; i <= track_coll.Count; i++)
 					{
-						this.ListBox_tracks.Items.Add(track_coll[j].Name);
-						totalSize += track_coll[j].Size;
+						this.ListBox_tracks.Items.Add(track_coll[i].Name);
+						totalSize += track_coll[i].Size;
 					}
 					double kBSize = (double)totalSize / 1048576.0;
 					this.Label_tracks.Text = track_coll.Count.ToString() + "トラック　：　" + string.Format("{0:f1}", kBSize) + "MB";
