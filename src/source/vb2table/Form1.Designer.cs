@@ -1910,7 +1910,7 @@ namespace プレコピPSP
 		private void Button5_Click(object sender, EventArgs e)
 		{
 			string themeName = this.get_selecteditem();
-			if (themeName.Count<char>() >= 1)
+			if (themeName.Count() >= 1)
 			{
 				string pngPath = "";
 				if (Operators.CompareString(themeName, "", false) != 0)
@@ -2065,7 +2065,7 @@ namespace プレコピPSP
 			try
 			{
 				int readnum = input.Read(TmpByte, 0, 320);
-				if (readnum > 0 && Operators.CompareString(this.ret_hex_string((int)TmpByte[0], (int)TmpByte[1], (int)TmpByte[2], (int)TmpByte[3]), "00505446", false) != 0)
+				if (readnum > 0 && Operators.CompareString(this.ret_hex_string(TmpByte[0], TmpByte[1], TmpByte[2], TmpByte[3]), "00505446", false) != 0)
 				{
 					throw new ApplicationException("PSPテーマファイル(.ptf)ではありません。");
 				}
@@ -2073,7 +2073,7 @@ namespace プレコピPSP
 				if (readnum > 0)
 				{
 					compress = BitConverter.ToUInt32(TmpByte, 8);
-					input.Seek((long)((ulong)compress), SeekOrigin.Current);
+					input.Seek(compress, SeekOrigin.Current);
 				}
 				readnum = input.Read(TmpByte, 0, 32);
 				if (readnum > 0)
@@ -2094,8 +2094,8 @@ namespace プレコピPSP
 					unpacksize = BitConverter.ToUInt32(TmpByte, 12);
 				}
 				TmpByte = null;
-				int reanum_c = checked((int)(unchecked((long)((ulong)compress) / 2000L)));
-				int mod_d = checked((int)(unchecked((long)((ulong)compress) % 2000L)));
+				int reanum_c = checked((int)(compress / 2000));
+				int mod_d = checked((int)(compress % 2000));
 				if (reanum_c > 0)
 				{
 					for (int cnt = 1; cnt <= reanum_c; cnt++)
@@ -2571,11 +2571,11 @@ namespace プレコピPSP
 						foreach (string item in files)
 						{
 							this.ListBox_tracks.Items.Add(Path.GetFileName(item));
-							FileSystemInfo info1 = FileSystem.GetFileInfo(item);
-							totalSize += ((FileInfo)info1).Length;
+							FileInfo info1 = FileSystem.GetFileInfo(item);
+							totalSize += info1.Length;
 							this.totalCount++;
 						}
-						double kBSize = (double)totalSize / 1048576.0;
+						double kBSize = totalSize / 1048576.0;
 						this.Label_tracks.Text = Conversions.ToString(this.totalCount) + "トラック　：　" + string.Format("{0:f1}", kBSize) + "MB";
 					}
 					this.ListBox_tracks.EndUpdate();
@@ -2622,7 +2622,7 @@ namespace プレコピPSP
 						this.ListBox_tracks.Items.Add(track_coll[i].Name);
 						totalSize += track_coll[i].Size;
 					}
-					double kBSize = (double)totalSize / 1048576.0;
+					double kBSize = totalSize / 1048576.0;
 					this.Label_tracks.Text = track_coll.Count.ToString() + "トラック　：　" + string.Format("{0:f1}", kBSize) + "MB";
 					this.totalCount = track_coll.Count;
 				}
