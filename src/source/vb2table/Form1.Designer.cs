@@ -747,7 +747,7 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				MouseEventHandler value2 = new MouseEventHandler(this.Form1_MouseDoubleClick_psp);
+				MouseEventHandler value2 = new MouseEventHandler(this.ListView2_MouseDoubleClick);
 				EventHandler value3 = new EventHandler(this.ListView2_SelectedIndexChanged);
 				if (this._ListView2 != null)
 				{
@@ -773,7 +773,7 @@ namespace プレコピPSP
 			set
 			{
 				EventHandler value2 = new EventHandler(this.ListView1_SelectedIndexChanged);
-				MouseEventHandler value3 = new MouseEventHandler(this.Form1_MouseDoubleClick);
+				MouseEventHandler value3 = new MouseEventHandler(this.ListView1_MouseDoubleClick);
 				if (this._ListView1 != null)
 				{
 					this._ListView1.SelectedIndexChanged -= value2;
@@ -1817,7 +1817,7 @@ namespace プレコピPSP
 			this.picture_show("");
 		}
 
-		private void Form1_MouseDoubleClick(object sender, MouseEventArgs e)
+		private void ListView1_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
 			ListView.SelectedListViewItemCollection int_items = this.ListView1.SelectedItems;
 			if (int_items.Count >= 1)
@@ -1841,7 +1841,7 @@ namespace プレコピPSP
 			}
 		}
 
-		private void Form1_MouseDoubleClick_psp(object sender, MouseEventArgs e)
+		private void ListView2_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
 			ListView.SelectedListViewItemCollection int_items = this.ListView2.SelectedItems;
 			if (int_items.Count >= 1 && int_items[0].ImageIndex == 1)
@@ -2003,20 +2003,20 @@ namespace プレコピPSP
 				string pngPath = "";
 				if (Operators.CompareString(themeName, "", false) != 0)
 				{
-					string gimPath;
+					string ptfPath;
 					if (this.forcusBox.Equals(this.ListView1))
 					{
-						gimPath = this.currentPath + Path.DirectorySeparatorChar + themeName + ".ptf";
+						ptfPath = this.currentPath + Path.DirectorySeparatorChar + themeName + ".ptf";
 					}
 					else
 					{
-						gimPath = this.get_psp_dir() + Path.DirectorySeparatorChar + "PSP" + Path.DirectorySeparatorChar + "THEME" + Path.DirectorySeparatorChar + themeName + ".ptf";
+						ptfPath = this.get_psp_dir() + Path.DirectorySeparatorChar + "PSP" + Path.DirectorySeparatorChar + "THEME" + Path.DirectorySeparatorChar + themeName + ".ptf";
 					}
 					string saveFilePath = this.themePreviewPath + Path.DirectorySeparatorChar + themeName + ".gim";
 					pngPath = this.themePreviewPath + Path.DirectorySeparatorChar + themeName + ".png";
 					if (!FileSystem.FileExists(pngPath))
 					{
-						this.decompressFile(gimPath, saveFilePath);
+						this.decompressFile(ptfPath, saveFilePath);
 					}
 				}
 				this.picture_show(pngPath);
@@ -2036,9 +2036,9 @@ namespace プレコピPSP
 				return;
 			}
 			FileStream fileOpen = new FileStream(outFile, FileMode.Create);
-			Stream input = new ZOutputStream(fileOpen);
-			bool Success = this.CheckPtf(ref strmfile, ref input);
-			input.Close();
+			Stream output = new ZOutputStream(fileOpen);
+			bool Success = this.CheckPtf(ref strmfile, ref output);
+			output.Close();
 			fileOpen.Close();
 			strmfile.Close();
 			if (Success)
@@ -2575,8 +2575,8 @@ namespace プレコピPSP
 							totalSize += info1.Length;
 							this.totalCount++;
 						}
-						double kBSize = totalSize / 1048576.0;
-						this.Label_tracks.Text = Conversions.ToString(this.totalCount) + "トラック　：　" + string.Format("{0:f1}", kBSize) + "MB";
+						double mbSize = totalSize / 1048576.0;
+						this.Label_tracks.Text = Conversions.ToString(this.totalCount) + "トラック　：　" + string.Format("{0:f1}", mbSize) + "MB";
 					}
 					this.ListBox_tracks.EndUpdate();
 				}
@@ -2622,8 +2622,8 @@ namespace プレコピPSP
 						this.ListBox_tracks.Items.Add(track_coll[i].Name);
 						totalSize += track_coll[i].Size;
 					}
-					double kBSize = totalSize / 1048576.0;
-					this.Label_tracks.Text = track_coll.Count.ToString() + "トラック　：　" + string.Format("{0:f1}", kBSize) + "MB";
+					double mbSize = totalSize / 1048576.0;
+					this.Label_tracks.Text = track_coll.Count.ToString() + "トラック　：　" + string.Format("{0:f1}", mbSize) + "MB";
 					this.totalCount = track_coll.Count;
 				}
 			}
