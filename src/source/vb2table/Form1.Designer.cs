@@ -598,15 +598,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.psp_path_button_SelectedIndexChanged);
+				EventHandler selectedIndexChanged = new EventHandler(this.psp_path_button_SelectedIndexChanged);
 				if (this._psp_path_button != null)
 				{
-					this._psp_path_button.SelectedIndexChanged -= value2;
+					this._psp_path_button.SelectedIndexChanged -= selectedIndexChanged;
 				}
 				this._psp_path_button = value;
 				if (this._psp_path_button != null)
 				{
-					this._psp_path_button.SelectedIndexChanged += value2;
+					this._psp_path_button.SelectedIndexChanged += selectedIndexChanged;
 				}
 			}
 		}
@@ -620,15 +620,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.Button1_Click);
+				EventHandler click = new EventHandler(this.Button1_Click);
 				if (this._Button1 != null)
 				{
-					this._Button1.Click -= value2;
+					this._Button1.Click -= click;
 				}
 				this._Button1 = value;
 				if (this._Button1 != null)
 				{
-					this._Button1.Click += value2;
+					this._Button1.Click += click;
 				}
 			}
 		}
@@ -642,15 +642,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.Button2_Click);
+				EventHandler click = new EventHandler(this.Button2_Click);
 				if (this._Button2 != null)
 				{
-					this._Button2.Click -= value2;
+					this._Button2.Click -= click;
 				}
 				this._Button2 = value;
 				if (this._Button2 != null)
 				{
-					this._Button2.Click += value2;
+					this._Button2.Click += click;
 				}
 			}
 		}
@@ -690,15 +690,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.Button5_Click);
+				EventHandler click = new EventHandler(this.Button5_Click);
 				if (this._Button5 != null)
 				{
-					this._Button5.Click -= value2;
+					this._Button5.Click -= click;
 				}
 				this._Button5 = value;
 				if (this._Button5 != null)
 				{
-					this._Button5.Click += value2;
+					this._Button5.Click += click;
 				}
 			}
 		}
@@ -712,15 +712,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.Button4_Click);
+				EventHandler click = new EventHandler(this.Button4_Click);
 				if (this._Button4 != null)
 				{
-					this._Button4.Click -= value2;
+					this._Button4.Click -= click;
 				}
 				this._Button4 = value;
 				if (this._Button4 != null)
 				{
-					this._Button4.Click += value2;
+					this._Button4.Click += click;
 				}
 			}
 		}
@@ -747,18 +747,18 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				MouseEventHandler value2 = new MouseEventHandler(this.ListView2_MouseDoubleClick);
-				EventHandler value3 = new EventHandler(this.ListView2_SelectedIndexChanged);
+				MouseEventHandler mouseDoubleClick = new MouseEventHandler(this.ListView2_MouseDoubleClick);
+				EventHandler selectedIndexChanged = new EventHandler(this.ListView2_SelectedIndexChanged);
 				if (this._ListView2 != null)
 				{
-					this._ListView2.MouseDoubleClick -= value2;
-					this._ListView2.SelectedIndexChanged -= value3;
+					this._ListView2.MouseDoubleClick -= mouseDoubleClick;
+					this._ListView2.SelectedIndexChanged -= selectedIndexChanged;
 				}
 				this._ListView2 = value;
 				if (this._ListView2 != null)
 				{
-					this._ListView2.MouseDoubleClick += value2;
-					this._ListView2.SelectedIndexChanged += value3;
+					this._ListView2.MouseDoubleClick += mouseDoubleClick;
+					this._ListView2.SelectedIndexChanged += selectedIndexChanged;
 				}
 			}
 		}
@@ -772,18 +772,18 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.ListView1_SelectedIndexChanged);
-				MouseEventHandler value3 = new MouseEventHandler(this.ListView1_MouseDoubleClick);
+				EventHandler selectedIndexChanged = new EventHandler(this.ListView1_SelectedIndexChanged);
+				MouseEventHandler mouseDoubleClick = new MouseEventHandler(this.ListView1_MouseDoubleClick);
 				if (this._ListView1 != null)
 				{
-					this._ListView1.SelectedIndexChanged -= value2;
-					this._ListView1.MouseDoubleClick -= value3;
+					this._ListView1.SelectedIndexChanged -= selectedIndexChanged;
+					this._ListView1.MouseDoubleClick -= mouseDoubleClick;
 				}
 				this._ListView1 = value;
 				if (this._ListView1 != null)
 				{
-					this._ListView1.SelectedIndexChanged += value2;
-					this._ListView1.MouseDoubleClick += value3;
+					this._ListView1.SelectedIndexChanged += selectedIndexChanged;
+					this._ListView1.MouseDoubleClick += mouseDoubleClick;
 				}
 			}
 		}
@@ -836,15 +836,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.currentPath_label_Click);
+				EventHandler click = new EventHandler(this.currentPath_label_Click);
 				if (this._currentPath_label != null)
 				{
-					this._currentPath_label.Click -= value2;
+					this._currentPath_label.Click -= click;
 				}
 				this._currentPath_label = value;
 				if (this._currentPath_label != null)
 				{
-					this._currentPath_label.Click += value2;
+					this._currentPath_label.Click += click;
 				}
 			}
 		}
@@ -871,15 +871,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.Button6_Click);
+				EventHandler click = new EventHandler(this.Button6_Click);
 				if (this._Button6 != null)
 				{
-					this._Button6.Click -= value2;
+					this._Button6.Click -= click;
 				}
 				this._Button6 = value;
 				if (this._Button6 != null)
 				{
-					this._Button6.Click += value2;
+					this._Button6.Click += click;
 				}
 			}
 		}
@@ -893,15 +893,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.Label1_Click);
+				EventHandler click = new EventHandler(this.Label1_Click);
 				if (this._Label1 != null)
 				{
-					this._Label1.Click -= value2;
+					this._Label1.Click -= click;
 				}
 				this._Label1 = value;
 				if (this._Label1 != null)
 				{
-					this._Label1.Click += value2;
+					this._Label1.Click += click;
 				}
 			}
 		}
@@ -915,15 +915,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.label2_Click);
+				EventHandler click = new EventHandler(this.label2_Click);
 				if (this._Label2 != null)
 				{
-					this._Label2.Click -= value2;
+					this._Label2.Click -= click;
 				}
 				this._Label2 = value;
 				if (this._Label2 != null)
 				{
-					this._Label2.Click += value2;
+					this._Label2.Click += click;
 				}
 			}
 		}
@@ -937,15 +937,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.button3_Click);
+				EventHandler click = new EventHandler(this.button3_Click);
 				if (this._Button3 != null)
 				{
-					this._Button3.Click -= value2;
+					this._Button3.Click -= click;
 				}
 				this._Button3 = value;
 				if (this._Button3 != null)
 				{
-					this._Button3.Click += value2;
+					this._Button3.Click += click;
 				}
 			}
 		}
@@ -998,15 +998,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.Button7_Click);
+				EventHandler click = new EventHandler(this.Button7_Click);
 				if (this._Button7 != null)
 				{
-					this._Button7.Click -= value2;
+					this._Button7.Click -= click;
 				}
 				this._Button7 = value;
 				if (this._Button7 != null)
 				{
-					this._Button7.Click += value2;
+					this._Button7.Click += click;
 				}
 			}
 		}
@@ -1020,15 +1020,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.Button8_Click);
+				EventHandler click = new EventHandler(this.Button8_Click);
 				if (this._Button8 != null)
 				{
-					this._Button8.Click -= value2;
+					this._Button8.Click -= click;
 				}
 				this._Button8 = value;
 				if (this._Button8 != null)
 				{
-					this._Button8.Click += value2;
+					this._Button8.Click += click;
 				}
 			}
 		}
@@ -1042,15 +1042,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.Button9_Click);
+				EventHandler click = new EventHandler(this.Button9_Click);
 				if (this._Button9 != null)
 				{
-					this._Button9.Click -= value2;
+					this._Button9.Click -= click;
 				}
 				this._Button9 = value;
 				if (this._Button9 != null)
 				{
-					this._Button9.Click += value2;
+					this._Button9.Click += click;
 				}
 			}
 		}
@@ -1077,15 +1077,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.Button_copy_Click);
+				EventHandler click = new EventHandler(this.Button_copy_Click);
 				if (this._Button_copy != null)
 				{
-					this._Button_copy.Click -= value2;
+					this._Button_copy.Click -= click;
 				}
 				this._Button_copy = value;
 				if (this._Button_copy != null)
 				{
-					this._Button_copy.Click += value2;
+					this._Button_copy.Click += click;
 				}
 			}
 		}
@@ -1125,21 +1125,21 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				ProgressChangedEventHandler value2 = new ProgressChangedEventHandler(this.BackgroundWorker1_ProgressChanged);
-				RunWorkerCompletedEventHandler value3 = new RunWorkerCompletedEventHandler(this.BackgroundWorker1_RunWorkerCompleted);
-				DoWorkEventHandler value4 = new DoWorkEventHandler(this.BackgroundWorker1_DoWork);
+				ProgressChangedEventHandler progressChanged = new ProgressChangedEventHandler(this.BackgroundWorker1_ProgressChanged);
+				RunWorkerCompletedEventHandler runWorkerCompleted = new RunWorkerCompletedEventHandler(this.BackgroundWorker1_RunWorkerCompleted);
+				DoWorkEventHandler doWork = new DoWorkEventHandler(this.BackgroundWorker1_DoWork);
 				if (this._BackgroundWorker1 != null)
 				{
-					this._BackgroundWorker1.ProgressChanged -= value2;
-					this._BackgroundWorker1.RunWorkerCompleted -= value3;
-					this._BackgroundWorker1.DoWork -= value4;
+					this._BackgroundWorker1.ProgressChanged -= progressChanged;
+					this._BackgroundWorker1.RunWorkerCompleted -= runWorkerCompleted;
+					this._BackgroundWorker1.DoWork -= doWork;
 				}
 				this._BackgroundWorker1 = value;
 				if (this._BackgroundWorker1 != null)
 				{
-					this._BackgroundWorker1.ProgressChanged += value2;
-					this._BackgroundWorker1.RunWorkerCompleted += value3;
-					this._BackgroundWorker1.DoWork += value4;
+					this._BackgroundWorker1.ProgressChanged += progressChanged;
+					this._BackgroundWorker1.RunWorkerCompleted += runWorkerCompleted;
+					this._BackgroundWorker1.DoWork += doWork;
 				}
 			}
 		}
@@ -1192,15 +1192,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.ListView3_SelectedIndexChanged);
+				EventHandler selectedIndexChanged = new EventHandler(this.ListView3_SelectedIndexChanged);
 				if (this._ListView3 != null)
 				{
-					this._ListView3.SelectedIndexChanged -= value2;
+					this._ListView3.SelectedIndexChanged -= selectedIndexChanged;
 				}
 				this._ListView3 = value;
 				if (this._ListView3 != null)
 				{
-					this._ListView3.SelectedIndexChanged += value2;
+					this._ListView3.SelectedIndexChanged += selectedIndexChanged;
 				}
 			}
 		}
@@ -1227,15 +1227,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.Button10_Click);
+				EventHandler click = new EventHandler(this.Button10_Click);
 				if (this._Button10 != null)
 				{
-					this._Button10.Click -= value2;
+					this._Button10.Click -= click;
 				}
 				this._Button10 = value;
 				if (this._Button10 != null)
 				{
-					this._Button10.Click += value2;
+					this._Button10.Click += click;
 				}
 			}
 		}
@@ -1262,15 +1262,15 @@ namespace プレコピPSP
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.ListView4_SelectedIndexChanged);
+				EventHandler selectedIndexChanged = new EventHandler(this.ListView4_SelectedIndexChanged);
 				if (this._ListView4 != null)
 				{
-					this._ListView4.SelectedIndexChanged -= value2;
+					this._ListView4.SelectedIndexChanged -= selectedIndexChanged;
 				}
 				this._ListView4 = value;
 				if (this._ListView4 != null)
 				{
-					this._ListView4.SelectedIndexChanged += value2;
+					this._ListView4.SelectedIndexChanged += selectedIndexChanged;
 				}
 			}
 		}
